@@ -107,15 +107,9 @@ namespace Syncfusion.Windows.Chart
             return (ActualHeight - point.Y) / ActualHeight * Maximum(axis);
         }
 
-        internal Point ValueToPoint(double x, double y)
-        {
-            return new Point(x / Maximum(primaryAxis) * ActualWidth,
-                ActualHeight - y / Maximum(secondaryAxis) * ActualHeight);
-        }
-
         // An axis runs from 0 to the greatest bound value along it, rounded up to a whole ten
         // and at least 10.
-        private double Maximum(ChartAxis axis)
+        internal double Maximum(ChartAxis axis)
         {
             double maximum = 10;
             foreach (ChartSeries chartSeries in series)
@@ -224,9 +218,12 @@ namespace Syncfusion.Windows.Chart
         protected override void OnRender(DrawingContext drawingContext)
         {
             ChartArea area = (ChartArea)Parent;
+            double maximumX = area.Maximum(area.PrimaryAxis);
+            double maximumY = area.Maximum(area.SecondaryAxis);
             foreach (object item in dataSource)
             {
-                Point point = area.ValueToPoint(Value(item, true), Value(item, false));
+                Point point = new Point(Value(item, true) / maximumX * ActualWidth,
+                    ActualHeight - Value(item, false) / maximumY * ActualHeight);
                 drawingContext.DrawEllipse(Brushes.SteelBlue, null, point, 3, 3);
             }
         }
