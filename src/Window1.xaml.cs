@@ -29,12 +29,11 @@ namespace Drag_Drop_Datapoints
         void area_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             Syncfusion.Windows.Chart.ChartArea area = sender as Syncfusion.Windows.Chart.ChartArea;
-            Syncfusion.Windows.Chart.ChartSeries series = sender as Syncfusion.Windows.Chart.ChartSeries;
-            series = this.area.Series[0];
+            Syncfusion.Windows.Chart.ChartSeries series = this.area.Series[0];
             // Handles only presses raised on the chart area itself, not on its child elements.
             if (e.Source.Equals(sender))
             {
-                Point point = e.GetPosition((IInputElement)this.area.Series[0]);
+                Point point = e.GetPosition(this.area.Series[0]);
                 try
                 {
                     // Rounds the pointer's X-axis value to a whole number to pick the nearest
@@ -62,12 +61,11 @@ namespace Drag_Drop_Datapoints
             if (e.LeftButton == MouseButtonState.Pressed)
             {
                 Syncfusion.Windows.Chart.ChartArea area = sender as Syncfusion.Windows.Chart.ChartArea;
-                Syncfusion.Windows.Chart.ChartSeries series = sender as Syncfusion.Windows.Chart.ChartSeries;
-                series = this.area.Series[0];
+                Syncfusion.Windows.Chart.ChartSeries series = this.area.Series[0];
                 if (e.Source.Equals(sender))
                 {
                    
-                    Point point = e.GetPosition((IInputElement)this.area.Series[0]);
+                    Point point = e.GetPosition(this.area.Series[0]);
                     try
                     {
                         // The index is taken again on every move, so the point that moves follows
