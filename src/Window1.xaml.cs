@@ -24,7 +24,7 @@ namespace Drag_Drop_Datapoints
             this.area.Series[0].BindingPathX = "X";
             this.area.Series[0].BindingPathsY = new string[] { "Y" };
             this.area.MouseLeftButtonDown += area_MouseLeftButtonDown;
-            this.area.MouseMove += new MouseEventHandler(area_MouseMove);
+            this.area.MouseMove += area_MouseMove;
         }
         void area_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
