@@ -33,7 +33,7 @@ namespace Drag_Drop_Datapoints
             // Handles only presses raised on the chart area itself, not on its child elements.
             if (e.Source.Equals(sender))
             {
-                Point point = e.GetPosition(this.area.Series[0]);
+                Point point = e.GetPosition(series);
                 try
                 {
                     // Rounds the pointer's X-axis value to a whole number to pick the nearest
@@ -65,7 +65,7 @@ namespace Drag_Drop_Datapoints
                 if (e.Source.Equals(sender))
                 {
                    
-                    Point point = e.GetPosition(this.area.Series[0]);
+                    Point point = e.GetPosition(series);
                     try
                     {
                         // The index is taken again on every move, so the point that moves follows
